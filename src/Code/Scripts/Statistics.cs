@@ -1,0 +1,139 @@
+using TMPro;
+using UnityEngine.UI;
+using UnityEngine;
+
+public class Statistics : MonoBehaviour
+{
+    [Header("TMP.Text's")]
+    [SerializeField]
+    private TMP_Text KD;
+
+    [Header("TMP.Text's")]
+    [SerializeField]
+    private TMP_Text WL;
+
+    [Header("TMP.Text's")]
+    [SerializeField]
+    private TMP_Text Goals;
+
+    [Header("TMP.Text's")]
+    [SerializeField]
+    private TMP_Text LooseGoals;
+
+    [Header("TMP.Text's")]
+    [SerializeField]
+    private TMP_Text Wins;
+
+    [Header("TMP.Text's")]
+    [SerializeField]
+    private TMP_Text Looses;
+
+    [Header("Buttons")]
+    [SerializeField]
+    private Button easyButton;
+
+    [Header("Buttons")]
+    [SerializeField]
+    private Button mediumButton;
+
+    [Header("Buttons")]
+    [SerializeField]
+    private Button hardButton;
+
+    [Header("Sprites")]
+    [SerializeField]
+    private Sprite activeImage;
+
+    [Header("Sprites")]
+    [SerializeField]
+    private Sprite deactiveImage;
+
+    int Complexity;
+
+    private void Awake()
+    {
+        Complexity = 1;
+        easyButton.GetComponent<Image>().sprite = activeImage;
+        mediumButton.GetComponent<Image>().sprite = deactiveImage;
+        hardButton.GetComponent<Image>().sprite = deactiveImage;
+    }
+
+    //выведение статистики на экран
+    private void Statistiсs(int MyWins, int EnemyWins, int MyPoints, int EnemyPoints) 
+    {
+        float MyPompus = 0;
+        float EnemyPompus = 0;
+        if (EnemyPoints != 0)
+        {
+            MyPompus = (float)MyPoints / EnemyPoints;
+        }
+        else
+        {
+            MyPompus = 0;
+        }
+
+        if (EnemyWins != 0)
+        {
+            EnemyPompus = (float)MyWins / EnemyWins;
+        }
+        else
+        {
+            EnemyPompus = 0;
+        }
+
+        float result = MyPompus - MyPompus % 0.0001f;
+        float result1 = EnemyPompus - EnemyPompus % 0.0001f;
+
+        KD.text = "MyGoals/EnemyGoals: " + result.ToString();
+        WL.text = $"Wins/Looses: " + result1.ToString();
+
+        Goals.text = "MyGoals: " + MyPoints.ToString();
+        LooseGoals.text = "EnemyGoals: " + EnemyPoints.ToString();
+
+        Wins.text = "Wins: " + MyWins.ToString();
+        Looses.text = "Looses: " + EnemyWins.ToString();
+    }
+
+    //При нажатии на кнопку происходит смена сложности и спрайтов.
+    public void Easy()
+    {
+        Complexity = 1;
+        easyButton.GetComponent<Image>().sprite = activeImage;
+        mediumButton.GetComponent<Image>().sprite = deactiveImage;
+        hardButton.GetComponent<Image>().sprite = deactiveImage;
+    }
+
+    //При нажатии на кнопку происходит смена сложности и спрайтов.
+    public void Medium()
+    {
+        Complexity = 2;
+        easyButton.GetComponent<Image>().sprite = deactiveImage;
+        mediumButton.GetComponent<Image>().sprite = activeImage;
+        hardButton.GetComponent<Image>().sprite = deactiveImage;
+    }
+
+    //При нажатии на кнопку происходит смена сложности и спрайтов.
+    public void Hard()
+    {
+        Complexity = 3;
+        easyButton.GetComponent<Image>().sprite = deactiveImage;
+        mediumButton.GetComponent<Image>().sprite = deactiveImage;
+        hardButton.GetComponent<Image>().sprite = activeImage;
+    }
+
+    private void Update()
+    {
+        if (Complexity == 1)
+        {
+            Statistiсs(LoadSaveManager.SaveMg.activeSave.EasyMyWins,LoadSaveManager.SaveMg.activeSave.EasyEnemyWins,LoadSaveManager.SaveMg.activeSave.EasyMyPoints, LoadSaveManager.SaveMg.activeSave.EasyEnemyPoints);
+        }
+        else if (Complexity == 2)
+        {
+            Statistiсs(LoadSaveManager.SaveMg.activeSave.MediumMyWins, LoadSaveManager.SaveMg.activeSave.MediumEnemyWins, LoadSaveManager.SaveMg.activeSave.MediumMyPoints, LoadSaveManager.SaveMg.activeSave.MediumEnemyPoints);
+        }
+        else
+        {
+            Statistiсs(LoadSaveManager.SaveMg.activeSave.HardMyWins, LoadSaveManager.SaveMg.activeSave.HardEnemyWins, LoadSaveManager.SaveMg.activeSave.HardMyPoints, LoadSaveManager.SaveMg.activeSave.HardEnemyPoints);
+        }
+    }
+}
