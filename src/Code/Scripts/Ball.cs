@@ -82,16 +82,16 @@ public class Ball : MonoBehaviour
 
         if (col.gameObject.tag == "Red")
         {
-            GateTouch("pointRed", LoadSaveManager.SaveMg.activeSave.EasyMyPoints, LoadSaveManager.SaveMg.activeSave.MediumMyPoints, LoadSaveManager.SaveMg.activeSave.HardMyPoints);
+            GateTouch("pointRed", ref LoadSaveManager.SaveMg.activeSave.EasyMyPoints, ref LoadSaveManager.SaveMg.activeSave.MediumMyPoints, ref LoadSaveManager.SaveMg.activeSave.HardMyPoints);
         }
         
         if (col.gameObject.tag == "Blue")
         {
-            GateTouch("pointBlue", LoadSaveManager.SaveMg.activeSave.EasyEnemyPoints, LoadSaveManager.SaveMg.activeSave.MediumEnemyPoints, LoadSaveManager.SaveMg.activeSave.HardEnemyPoints);
+            GateTouch("pointBlue", ref LoadSaveManager.SaveMg.activeSave.EasyEnemyPoints, ref LoadSaveManager.SaveMg.activeSave.MediumEnemyPoints, ref LoadSaveManager.SaveMg.activeSave.HardEnemyPoints);
         }
     }
 
-    public void GateTouch(string ColorPoint, int EasyPoints, int MediumPoints, int HardPoints)
+    public void GateTouch(string ColorPoint, ref int EasyPoints, ref int MediumPoints, ref int HardPoints)
     {
         PlayerPrefs.SetInt(ColorPoint, PlayerPrefs.GetInt(ColorPoint) + 1);
 

@@ -59,7 +59,7 @@ public class WinsManager : MonoBehaviour
     }
 
     //Счетчик выигрышей
-    public void ModeOneSettings(int ComplexityMyWins, int ComplxityEnemyWins)
+    public void ModeOneSettings(ref int ComplexityMyWins, ref int ComplxityEnemyWins)
     {
         MyWins = PlayerPrefs.GetInt("pointRed");
         EnemyWins = PlayerPrefs.GetInt("pointBlue");
@@ -72,6 +72,7 @@ public class WinsManager : MonoBehaviour
             {
                 isMyWinning = true;
                 ComplexityMyWins++;
+                LoadSaveManager.SaveMg.Save();
                 StartCoroutine(MatchVisible());
 
                 if (LoadSaveManager.SaveMg.activeSave.SoundsOn == true)
@@ -117,6 +118,7 @@ public class WinsManager : MonoBehaviour
 
                 StartCoroutine(MatchVisible());
                 ComplxityEnemyWins++;
+                LoadSaveManager.SaveMg.Save();
                 Invoke("StartWinPanel", 3);
             }
         }
@@ -144,15 +146,15 @@ public class WinsManager : MonoBehaviour
         {
             if (LoadSaveManager.SaveMg.activeSave.Complexity == 1)
             {
-                ModeOneSettings(LoadSaveManager.SaveMg.activeSave.EasyMyWins, LoadSaveManager.SaveMg.activeSave.EasyEnemyWins);
+                ModeOneSettings(ref LoadSaveManager.SaveMg.activeSave.EasyMyWins, ref LoadSaveManager.SaveMg.activeSave.EasyEnemyWins);
             }
             else if (LoadSaveManager.SaveMg.activeSave.Complexity == 2)
             {
-                ModeOneSettings(LoadSaveManager.SaveMg.activeSave.MediumMyWins, LoadSaveManager.SaveMg.activeSave.MediumEnemyWins);
+                ModeOneSettings(ref LoadSaveManager.SaveMg.activeSave.MediumMyWins, ref LoadSaveManager.SaveMg.activeSave.MediumEnemyWins);
             }
             else
             {
-                ModeOneSettings(LoadSaveManager.SaveMg.activeSave.HardMyWins, LoadSaveManager.SaveMg.activeSave.HardEnemyWins);
+                ModeOneSettings(ref LoadSaveManager.SaveMg.activeSave.HardMyWins, ref LoadSaveManager.SaveMg.activeSave.HardEnemyWins);
             }
         }
     }
