@@ -7,7 +7,7 @@ public class SettingsInSlider : MonoBehaviour
 
     public void Start()
     {
-        if(PlayerPrefs.GetInt("buttonMusicStatus") == 0)
+        if(LoadSaveManager.SaveMg.activeSave.SoundsOn == false && LoadSaveManager.SaveMg.activeSave.MusicOn == false)
         {
             AudioListener.volume = 0;
         }
@@ -24,6 +24,6 @@ public class SettingsInSlider : MonoBehaviour
 
     public void Update()
     {
-        music.volume = PlayerPrefs.GetFloat("MusicSlider");
+        music.volume = LoadSaveManager.SaveMg.activeSave.MusicSlider;
     }
 }
