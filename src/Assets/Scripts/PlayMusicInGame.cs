@@ -12,7 +12,7 @@ public class PlayMusicInGame : MonoBehaviour
 
     private void Awake()
     {
-        GameObject[] objs = GameObject.FindGameObjectsWithTag("MusicSettings");
+        GameObject[] objs = GameObject.FindGameObjectsWithTag("MusicGame");
 
         if(objs.Length > 1)
         {
