@@ -7,28 +7,22 @@ using Xunit;
 
 public class SaveTests
 {
-    static LoadSaveManager NewManager()
-    {
-        LoadSaveManager manager = new GameObject("LoadSaveManager").AddComponent<LoadSaveManager>();
-        PlayerLoop.Frame(0.02f);
-        return manager;
-    }
-
     [Fact]
-    public void ValuesSavedByOneManagerAreLoadedByTheNext()
+    public void ValuesSavedInOneSessionAreLoadedByTheNext()
     {
-        Application.Quit();
-        Application.dataPath = Directory.CreateTempSubdirectory("pong").FullName;
-        Assert.Equal(1, NewManager().activeSave.WhoIsShop);
+        string folder = Game.NewPlayer();
+        Assert.Equal(1, Game.Save.WhoIsShop);
+        Assert.Equal(0, Game.Save.baseRacket);
 
-        LoadSaveManager.SaveMg.activeSave.baseRacket = 7;
-        LoadSaveManager.SaveMg.activeSave.blockMyMassive[3] = 1;
-        LoadSaveManager.SaveMg.Save();
-        Assert.True(File.Exists(Application.dataPath + "/BlockShop.save"));
+        Game.Saved(save =>
+        {
+            save.baseRacket = 7;
+            save.blockMyMassive[3] = 1;
+        });
+        Assert.True(File.Exists(folder + "/BlockShop.save"));
 
-        Application.Quit();
-        XMLFile loaded = NewManager().activeSave;
-        Assert.Equal(7, loaded.baseRacket);
-        Assert.Equal(1, loaded.blockMyMassive[3]);
+        Screens.Start(folder);
+        Assert.Equal(7, Game.Save.baseRacket);
+        Assert.Equal(1, Game.Save.blockMyMassive[3]);
     }
 }
