@@ -277,7 +277,6 @@ namespace UnityEngine
 
         public static int GetInt(string key) => values.TryGetValue(key, out object value) ? (int)value : 0;
         public static void SetInt(string key, int value) => values[key] = value;
-        public static float GetFloat(string key) => values.TryGetValue(key, out object value) ? (float)value : 0f;
         public static bool HasKey(string key) => values.ContainsKey(key);
         public static void Save() { }
         public static void DeleteAll() => values.Clear();
@@ -343,6 +342,5 @@ namespace UnityEngine
         readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 
         public void SetBool(string name, bool value) => bools[name] = value;
-        public bool GetBool(string name) => bools.TryGetValue(name, out bool value) && value;
     }
 }
