@@ -76,6 +76,12 @@ public class ShopTests
         Assert.Equal(1, Game.Save.topRacket);
         Assert.Equal(8, Game.Save.absoluteTopRacket);
         Assert.Equal(0f, Warning("ShopMyColour"));
+        Assert.Equal("ShopMyColour.BuyWhite", Game.Sprite("ShopMyColour.ColorButtons[23]"));
+        Assert.False(Screens.Get<Button>("ShopMyColour.ColorButtons[23]").interactable);
+        Assert.True(Screens.Get<Button>("ShopMyColour.ColorButtons[22]").interactable);
+        Object.FindObjectOfType<ShopEnemyColour>().ClickTopRackets();
+        Assert.False(Screens.Get<Button>("ShopEnemyColour.ColorButtons[23]").interactable);
+        Assert.True(Screens.Get<Button>("ShopEnemyColour.ColorButtons[22]").interactable);
     }
 
     [Fact]

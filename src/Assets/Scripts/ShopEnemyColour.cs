@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 public class ShopEnemyColour : MonoBehaviour
 {
-	[SerializeField] private Button[] ColorButtons = new Button[23];
+	[SerializeField] private Button[] ColorButtons = new Button[24];
 	int[] NumberColorButtons = new int[] { 1, 2, 2, 1, 2, 1, 2, 1, 2, 1, 2, 1, 2, 1, 1, 2, 1, 2, 1, 2, 1, 2, 1 };
 	[Header ("Sprite")]
 	[SerializeField] private Sprite BuyWhite;
@@ -15,7 +15,7 @@ public class ShopEnemyColour : MonoBehaviour
 
 	public void StopShopping ()
 	{
-		for (int i = 0; i < ColorButtons.Length; ++i) {
+		for (int i = 0; i < ColorButtons.Length - 1; ++i) {
 			if (LoadSaveManager.SaveMg.activeSave.blockEnemyMassive [i] == 1) {
 
 				if (NumberColorButtons [i] == 1) {
@@ -194,8 +194,8 @@ public class ShopEnemyColour : MonoBehaviour
 			LoadSaveManager.SaveMg.Save ();
 			MusicShop ();
 		} else if (LoadSaveManager.SaveMg.activeSave.absoluteTopRacket == 8) {
-			ColorButtons [22].GetComponent<Image> ().sprite = BuyWhite;
-			ColorButtons [22].interactable = false;
+			ColorButtons [23].GetComponent<Image> ().sprite = BuyWhite;
+			ColorButtons [23].interactable = false;
 		} else if (DontHaveMoney.color.a <= 0) {
 			StartCoroutine (SpawnDontMoney ());
 		}

@@ -187,8 +187,8 @@ public class ShopMyColour : MonoBehaviour
 			LoadSaveManager.SaveMg.Save ();
 			MusicShop ();
 		} else if (LoadSaveManager.SaveMg.activeSave.absoluteTopRacket == 8) {
-			ColorButtons [22].GetComponent<Image> ().sprite = BuyWhite;
-			ColorButtons [22].interactable = false;
+			ColorButtons [23].GetComponent<Image> ().sprite = BuyWhite;
+			ColorButtons [23].interactable = false;
 		} else if (DontHaveMoney.color.a <= 0) {
 			StartCoroutine (SpawnDontMoney ());
 		}
