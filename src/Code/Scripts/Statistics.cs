@@ -59,33 +59,33 @@ public class Statistics : MonoBehaviour
     }
 
     //выведение статистики на экран
-    private void Statistiсs(int MyWins, int EnemyWins, int MyPoints, int EnemyPoints) 
+    private void ShowStatistics(int MyWins, int EnemyWins, int MyPoints, int EnemyPoints) 
     {
-        float MyPompus = 0;
-        float EnemyPompus = 0;
+        float GoalsRatio = 0;
+        float WinsRatio = 0;
         if (EnemyPoints != 0)
         {
-            MyPompus = (float)MyPoints / EnemyPoints;
+            GoalsRatio = (float)MyPoints / EnemyPoints;
         }
         else
         {
-            MyPompus = 0;
+            GoalsRatio = 0;
         }
 
         if (EnemyWins != 0)
         {
-            EnemyPompus = (float)MyWins / EnemyWins;
+            WinsRatio = (float)MyWins / EnemyWins;
         }
         else
         {
-            EnemyPompus = 0;
+            WinsRatio = 0;
         }
 
-        float result = MyPompus - MyPompus % 0.0001f;
-        float result1 = EnemyPompus - EnemyPompus % 0.0001f;
+        float GoalsRatioShown = GoalsRatio - GoalsRatio % 0.0001f;
+        float WinsRatioShown = WinsRatio - WinsRatio % 0.0001f;
 
-        KD.text = "MyGoals/EnemyGoals: " + result.ToString();
-        WL.text = $"Wins/Looses: " + result1.ToString();
+        KD.text = "MyGoals/EnemyGoals: " + GoalsRatioShown.ToString();
+        WL.text = "Wins/Looses: " + WinsRatioShown.ToString();
 
         Goals.text = "MyGoals: " + MyPoints.ToString();
         LooseGoals.text = "EnemyGoals: " + EnemyPoints.ToString();
@@ -125,15 +125,15 @@ public class Statistics : MonoBehaviour
     {
         if (Complexity == 1)
         {
-            Statistiсs(LoadSaveManager.SaveMg.activeSave.EasyMyWins,LoadSaveManager.SaveMg.activeSave.EasyEnemyWins,LoadSaveManager.SaveMg.activeSave.EasyMyPoints, LoadSaveManager.SaveMg.activeSave.EasyEnemyPoints);
+            ShowStatistics(LoadSaveManager.SaveMg.activeSave.EasyMyWins,LoadSaveManager.SaveMg.activeSave.EasyEnemyWins,LoadSaveManager.SaveMg.activeSave.EasyMyPoints, LoadSaveManager.SaveMg.activeSave.EasyEnemyPoints);
         }
         else if (Complexity == 2)
         {
-            Statistiсs(LoadSaveManager.SaveMg.activeSave.MediumMyWins, LoadSaveManager.SaveMg.activeSave.MediumEnemyWins, LoadSaveManager.SaveMg.activeSave.MediumMyPoints, LoadSaveManager.SaveMg.activeSave.MediumEnemyPoints);
+            ShowStatistics(LoadSaveManager.SaveMg.activeSave.MediumMyWins, LoadSaveManager.SaveMg.activeSave.MediumEnemyWins, LoadSaveManager.SaveMg.activeSave.MediumMyPoints, LoadSaveManager.SaveMg.activeSave.MediumEnemyPoints);
         }
         else
         {
-            Statistiсs(LoadSaveManager.SaveMg.activeSave.HardMyWins, LoadSaveManager.SaveMg.activeSave.HardEnemyWins, LoadSaveManager.SaveMg.activeSave.HardMyPoints, LoadSaveManager.SaveMg.activeSave.HardEnemyPoints);
+            ShowStatistics(LoadSaveManager.SaveMg.activeSave.HardMyWins, LoadSaveManager.SaveMg.activeSave.HardEnemyWins, LoadSaveManager.SaveMg.activeSave.HardMyPoints, LoadSaveManager.SaveMg.activeSave.HardEnemyPoints);
         }
     }
 }
