@@ -47,8 +47,8 @@ public class WinsManager : MonoBehaviour
     private AudioSource gongSource;
     [SerializeField]
     private AudioClip gong;
-    private int MyWins;
-    private int EnemyWins;
+    private int MyPoints;
+    private int EnemyPoints;
 
     private void Awake()
     {
@@ -59,16 +59,16 @@ public class WinsManager : MonoBehaviour
     }
 
     //Счетчик выигрышей
-    public void ModeOneSettings(ref int ComplexityMyWins, ref int ComplxityEnemyWins)
+    public void ModeOneSettings(ref int ComplexityMyWins, ref int ComplexityEnemyWins)
     {
-        MyWins = PlayerPrefs.GetInt("pointRed");
-        EnemyWins = PlayerPrefs.GetInt("pointBlue");
+        MyPoints = PlayerPrefs.GetInt("pointRed");
+        EnemyPoints = PlayerPrefs.GetInt("pointBlue");
 
-        for (int i = 0; i < MyWins; i++)
+        for (int i = 0; i < MyPoints; i++)
         {
             myLamps[i].enabled = true;
 
-            if (MyWins == 10 && isMyWinning == false)
+            if (MyPoints == 10 && isMyWinning == false)
             {
                 isMyWinning = true;
                 ComplexityMyWins++;
@@ -80,21 +80,21 @@ public class WinsManager : MonoBehaviour
                     gongSource.PlayOneShot(gong);
                 }
 
-                if (LoadSaveManager.SaveMg.activeSave.Complexity == 1 && EnemyWins < 7 && LoadSaveManager.SaveMg.activeSave.absoluteBaseRacket < 272)
+                if (LoadSaveManager.SaveMg.activeSave.Complexity == 1 && EnemyPoints < 7 && LoadSaveManager.SaveMg.activeSave.absoluteBaseRacket < 272)
                 {
                     LoadSaveManager.SaveMg.activeSave.absoluteBaseRacket += 1;
                     LoadSaveManager.SaveMg.activeSave.baseRacket += 1;
                     LoadSaveManager.SaveMg.Save();
                 }
 
-                else if (LoadSaveManager.SaveMg.activeSave.Complexity == 2 && EnemyWins < 8 && LoadSaveManager.SaveMg.activeSave.absoluteBaseRacket < 272)
+                else if (LoadSaveManager.SaveMg.activeSave.Complexity == 2 && EnemyPoints < 8 && LoadSaveManager.SaveMg.activeSave.absoluteBaseRacket < 272)
                 {
                     LoadSaveManager.SaveMg.activeSave.absoluteBaseRacket += 2;
                     LoadSaveManager.SaveMg.activeSave.baseRacket += 2;
                     LoadSaveManager.SaveMg.Save();
                 }
 
-                else if (LoadSaveManager.SaveMg.activeSave.Complexity == 3 && EnemyWins < 9 && LoadSaveManager.SaveMg.activeSave.absoluteBaseRacket < 272)
+                else if (LoadSaveManager.SaveMg.activeSave.Complexity == 3 && EnemyPoints < 9 && LoadSaveManager.SaveMg.activeSave.absoluteBaseRacket < 272)
                 {
                     LoadSaveManager.SaveMg.activeSave.absoluteBaseRacket += 3;
                     LoadSaveManager.SaveMg.activeSave.baseRacket += 3;
@@ -104,11 +104,11 @@ public class WinsManager : MonoBehaviour
             }
         }
 
-        for (int i = 0; i < EnemyWins; i++)
+        for (int i = 0; i < EnemyPoints; i++)
         {
             enemyLamps[i].enabled = true;
 
-            if (EnemyWins == 10 && isEnemyWinning == false)
+            if (EnemyPoints == 10 && isEnemyWinning == false)
             {
                 isEnemyWinning = true;
                 if (LoadSaveManager.SaveMg.activeSave.SoundsOn == true)
@@ -117,7 +117,7 @@ public class WinsManager : MonoBehaviour
                 }
 
                 StartCoroutine(MatchVisible());
-                ComplxityEnemyWins++;
+                ComplexityEnemyWins++;
                 LoadSaveManager.SaveMg.Save();
                 Invoke("StartWinPanel", 3);
             }
