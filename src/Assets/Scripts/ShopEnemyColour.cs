@@ -151,7 +151,7 @@ public class ShopEnemyColour : MonoBehaviour
 	}
 	public void ClickBlackButton ()
 	{
-		ClickSettings (1, 14, BuyDark, "TopRacketd");
+		ClickSettings (1, 14, BuyDark, "TopRacket");
 	}
 	public void ClickGrayButton ()
 	{

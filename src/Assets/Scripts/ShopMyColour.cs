@@ -144,7 +144,7 @@ public class ShopMyColour : MonoBehaviour
 
 	public void ClickBlackButton ()
 	{
-		ClickSettings (1, 14, BuyDark, "TopRacketd");
+		ClickSettings (1, 14, BuyDark, "TopRacket");
 	}
 	public void ClickGrayButton ()
 	{
