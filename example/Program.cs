@@ -1,5 +1,5 @@
 // The start: does Unity's part for the game's scripts (frames, held keys, collisions, button clicks) and plays
-// through every job of the game on a new save, printing what each screen shows.
+// through the whole game on a new save, printing what each screen shows.
 using System;
 using System.IO;
 using System.Linq;
