@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -71,6 +73,24 @@ public class SoundTests
         Screens.Wait(0.1f);
         Assert.True(music.isPlaying);
         Assert.Equal(2, music.played.Count);
+
+        // Never the same clip twice in a row, and any of the three can come first.
+        for (int i = 0; i < 30; i++)
+        {
+            music.Stop();
+            Screens.Wait(0.02f);
+        }
+        Assert.Equal(32, music.played.Count);
+        Assert.DoesNotContain(Enumerable.Range(1, 31), i => music.played[i] == music.played[i - 1]);
+        var firsts = new HashSet<string>();
+        for (int i = 0; i < 40; i++)
+        {
+            Game.Menu.OpenScene(0);
+            Screens.Wait(0.02f);
+            Game.Menu.OpenScene(2);
+            firsts.Add(Music<PlayMusicInGame>().played[0].name);
+        }
+        Assert.Equal(3, firsts.Count);
 
         Game.Menu.OpenScene(2);
         Assert.Single(Object.FindObjectsOfType<PlayMusicInGame>());

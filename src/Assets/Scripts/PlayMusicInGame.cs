@@ -7,7 +7,7 @@ public class PlayMusicInGame : MonoBehaviour
     [SerializeField] private AudioClip Clip1;
     [SerializeField] private AudioClip Clip2;
     [SerializeField] private AudioClip Clip3;
-    private bool firstTrack;
+    private bool firstTrack = true;
     private int RandomMusic = 1;
 
     private void Awake()
@@ -70,13 +70,13 @@ public class PlayMusicInGame : MonoBehaviour
         {
             if(RandomMusic == 1)
             {
-                RandomMusic = Random.Range(1, 3);
+                RandomMusic = Random.Range(2, 4);
 
-                if(RandomMusic == 1)
+                if(RandomMusic == 2)
                 {
                     music.PlayOneShot(Clip2);
                 }
-                else if(RandomMusic == 2)
+                else if(RandomMusic == 3)
                 {
                     music.PlayOneShot(Clip3);
                 }
@@ -92,6 +92,7 @@ public class PlayMusicInGame : MonoBehaviour
                 else if(RandomMusic == 2)
                 {
                     music.PlayOneShot(Clip3);
+                    RandomMusic = 3;
                 }
             }
             else if(RandomMusic == 3)
@@ -102,9 +103,9 @@ public class PlayMusicInGame : MonoBehaviour
                 {
                     music.PlayOneShot(Clip2);
                 }
-                else if(RandomMusic == 3)
+                else if(RandomMusic == 1)
                 {
-                    music.PlayOneShot(Clip3);
+                    music.PlayOneShot(Clip1);
                 }
             }
         }
