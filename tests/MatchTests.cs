@@ -153,6 +153,10 @@ public class MatchTests
         Assert.Equal(0, PlayerPrefs.GetInt("pointRed"));
         Assert.True(GameObject.Find("WinPanel").activeSelf);
         Assert.False(Ball.activeSelf);
+        Input.held.Add(KeyCode.W);
+        Screens.Wait(0.5f);
+        Input.held.Clear();
+        Assert.True(Body("PlayerRacket").position.y > 0);
 
         Game.Menu.OpenScene(0);
         Assert.Equal(1, Game.Save.MediumMyWins);

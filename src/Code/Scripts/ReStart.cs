@@ -33,6 +33,7 @@ public class ReStart : MonoBehaviour
         {
             Restart();
             gmball.SetActive(false);
+            enabled = false;
         }
     }
 }
